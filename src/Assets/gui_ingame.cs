@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[System.Serializable]
+public class gui_ingame : MonoBehaviour {
+
+
+	public void Start () {
+	
+	}
+	
+	public void Update () {
+	
+	}
+}
