@@ -66,7 +66,10 @@ public static class Scenes {
 	}
 
 	public static T Find<T> () where T : Component {
-		foreach (GameObject obj in Engine.objects) if (obj.GetComponent<T>() != null) return obj.GetComponent<T>();
+		foreach (GameObject obj in Engine.objects) {
+			T found = obj.GetComponent<T>();
+			if (found != null) return found;
+		}
 		return null;
 	}
 
