@@ -9,7 +9,7 @@ while ((line = Console.ReadLine()) != null) {
 	string command = words.Length > 0 ? words[0] : "";
 	if (command == "click" && words.Length == 3) Scenes.Frame(null, new Vector2(float.Parse(words[1]), float.Parse(words[2])));
 	else if (command == "press" && words.Length == 2) Scenes.Frame(words[1], null);
-	else if (command == "wait" && words.Length == 2) for (int i = 0; i < float.Parse(words[1]) * 60; i++) Scenes.Frame(null, null);
+	else if (command == "wait" && words.Length == 2) Scenes.Wait(float.Parse(words[1]));
 	else if (command == "hit" && words.Length == 2 && Scenes.Find<player>() == null) Console.WriteLine("there is no player: hit works in a level");
 	else if (command == "hit" && words.Length == 2) Scenes.Hit(words[1]);
 	else {

@@ -19,6 +19,10 @@ public static class Scenes {
 		if (Application.loadedLevelName != level) Load(Application.loadedLevelName);
 	}
 
+	public static void Wait (float seconds) {
+		for (int i = 0; i < seconds * 60; i++) Frame(null, null);
+	}
+
 	static void Build (string name) {
 		switch (name) {
 		case "mainMenu":

@@ -15,10 +15,6 @@ public class JobTests {
 		return output.ToString();
 	}
 
-	static void Wait (float seconds) {
-		for (int i = 0; i < seconds * 60; i++) Scenes.Frame(null, null);
-	}
-
 	[Theory]
 	[InlineData("mainMenu", 66, 454, "intro")]
 	[InlineData("mainMenu", 76, 601, "wordBank")]
@@ -64,7 +60,7 @@ public class JobTests {
 		camera view = Scenes.Find<camera>();
 		obstacles obstacle = Scenes.Find<obstacles>();
 		float viewZ = view.transform.position.z, obstacleZ = obstacle.transform.position.z;
-		Wait(2);
+		Scenes.Wait(2);
 		Assert.Equal(viewZ + view.camera_speed * 2, view.transform.position.z, 2);
 		Assert.Equal(obstacleZ + obstacle.obstacle_speed * 2, obstacle.transform.position.z, 2);
 	}
@@ -75,20 +71,20 @@ public class JobTests {
 		player skater = Scenes.Find<player>();
 		Scenes.Frame("right", null);
 		Assert.Equal("rightSkate", skater.animation.playing);
-		Wait(1);
+		Scenes.Wait(1);
 		Assert.InRange(skater.transform.position.x, 2.86f, 2.96f);
 		Assert.Equal("skating", skater.animation.playing);
 		Scenes.Frame("left", null);
 		Assert.Equal("leftSkate", skater.animation.playing);
-		Wait(1);
+		Scenes.Wait(1);
 		Assert.Equal(0, skater.transform.position.x);
 		Assert.Equal("skating", skater.animation.playing);
 		Scenes.Frame("left", null);
-		Wait(1);
+		Scenes.Wait(1);
 		float edge = skater.transform.position.x;
 		Assert.InRange(edge, -2.96f, -2.86f);
 		Scenes.Frame("left", null);
-		Wait(0.5f);
+		Scenes.Wait(0.5f);
 		Assert.Equal(edge, skater.transform.position.x);
 		Assert.Equal("skating", skater.animation.playing);
 	}
@@ -98,19 +94,19 @@ public class JobTests {
 		Scenes.Load("watashi");
 		player skater = Scenes.Find<player>();
 		Scenes.Frame("up", null);
-		Wait(1.4f);
+		Scenes.Wait(1.4f);
 		Assert.Equal("jump", skater.animation.playing);
-		Wait(0.2f);
+		Scenes.Wait(0.2f);
 		Assert.Equal("skating", skater.animation.playing);
 	}
 
 	[Fact]
 	public void CountdownThenNoBoxAndTheMeter () {
 		Scenes.Load("watashi");
-		Wait(0.5f);
+		Scenes.Wait(0.5f);
 		foreach (string count in new[] { "countdown_three", "countdown_two", "countdown_one", "countdown_go" }) {
 			Assert.StartsWith(count + " ", GUI.drawn[1]);
-			Wait(1);
+			Scenes.Wait(1);
 		}
 		Assert.Equal(new[] { "greenMeter " + new Rect(470, 11, Scenes.Find<player>().meterProg, 30) }, GUI.drawn);
 	}
