@@ -218,7 +218,7 @@ public class player : MonoBehaviour
         GUI.DrawTexture(new Rect(470, 11, meterProg, 30), greenMeter);
         if (showCountdown)
         {
-            GUI.Box(new Rect(((int)(Screen.width / 2) - 135), ((int)(Screen.height / 2) - 100), 256, 128), countdown);
+            GUI.Box(new Rect(Screen.width / 2 - 135, Screen.height / 2 - 100, 256, 128), countdown);
         }
     }
 
@@ -232,15 +232,15 @@ public class player : MonoBehaviour
 
         if (hit.gameObject.tag == "neon")
         {
-            Debug.Log(("progress is now " + meterProg));
-            if (((level2_word_complete) == (0)) && object.Equals(level2_word[level2_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            Debug.Log("progress is now " + meterProg);
+            if (level2_word_complete == 0 && object.Equals(level2_word[level2_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level2_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_ko_texture.guiTexture.texture = gamebar_ko_light;
 
@@ -248,75 +248,75 @@ public class player : MonoBehaviour
 
             }
 
-            if (((level2_word_complete) == (1)) && object.Equals(level2_word[level2_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level2_word_complete == 1 && object.Equals(level2_word[level2_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level2_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_n_texture.guiTexture.texture = gamebar_n_light;
 
                 meterProg += 59.2f;
 
             }
-            if (((level2_word_complete) == (2)) && object.Equals(level2_word[level2_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level2_word_complete == 2 && object.Equals(level2_word[level2_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level2_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_ni_texture.guiTexture.texture = gamebar_ni_light;
 
                 meterProg += 59.2f;
 
             }
-            if (((level2_word_complete) == (3)) && object.Equals(level2_word[level2_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level2_word_complete == 3 && object.Equals(level2_word[level2_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level2_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_chi_texture.guiTexture.texture = gamebar_chi_light;
 
                 meterProg += 59.2f;
 
             }
-            if (((level2_word_complete) == (4)) && object.Equals(level2_word[level2_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level2_word_complete == 4 && object.Equals(level2_word[level2_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level2_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_ha_texture.guiTexture.texture = gamebar_ha_light;
 
                 meterProg += 59.2f;
 
             }
-            if (((level2_word_complete) == (5)))
+            if (level2_word_complete == 5)
             {
                 Application.LoadLevel("victory");
             }
 
-            if (((level1_word_complete) == (0)) && object.Equals(level1_word[level1_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level1_word_complete == 0 && object.Equals(level1_word[level1_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level1_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_wa_texture.guiTexture.texture = gamebar_wa_light;
 
@@ -324,28 +324,28 @@ public class player : MonoBehaviour
 
             }
 
-            if (((level1_word_complete) == (1)) && object.Equals(level1_word[level1_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level1_word_complete == 1 && object.Equals(level1_word[level1_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level1_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_ta_texture.guiTexture.texture = gamebar_ta_light;
 
                 meterProg += 59.2f;
 
             }
-            if (((level1_word_complete) == (2)) && object.Equals(level1_word[level1_word_complete], ((info)hit.gameObject.GetComponentInChildren(typeof(info))).kana))
+            if (level1_word_complete == 2 && object.Equals(level1_word[level1_word_complete], hit.gameObject.GetComponentInChildren<info>().kana))
             {
                 level1_word_complete++;
                 score += 100;
-                MyScore.guiText.text = (score).ToString();
+                MyScore.guiText.text = score.ToString();
 
                 neonsCollectedText++;
-                MyNeons.guiText.text = (neonsCollectedText).ToString();
+                MyNeons.guiText.text = neonsCollectedText.ToString();
 
                 gamebar_shi_texture.guiTexture.texture = gamebar_shi_light;
 
@@ -353,7 +353,7 @@ public class player : MonoBehaviour
 
             }
 
-            if (((level1_word_complete) == (3)))
+            if (level1_word_complete == 3)
             {
                 Application.LoadLevel("victory");
             }

@@ -54,10 +54,10 @@ namespace UnityEngine {
 			return component;
 		}
 
-		public T GetComponent<T> () where T : Component { return (T)GetComponentInChildren(typeof(T)); }
+		public T GetComponent<T> () where T : Component { return GetComponentInChildren<T>(); }
 
-		public Component GetComponentInChildren (Type type) {
-			foreach (Component component in components) if (type.IsInstanceOfType(component)) return component;
+		public T GetComponentInChildren<T> () where T : Component {
+			foreach (Component component in components) if (component is T) return (T)component;
 			return null;
 		}
 
