@@ -6,9 +6,7 @@ public class guiPositions : MonoBehaviour {
 
 
 	public void Start () {
-		Vector2 temp;
-		temp = new Vector2(transform.position.x, transform.position.y);
-		print(GUIUtility.ScreenToGUIPoint(temp)) ;
+		print(GUIUtility.ScreenToGUIPoint(new Vector2(transform.position.x, transform.position.y)));
 	}
 	
 	public void Update () {
