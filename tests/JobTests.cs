@@ -126,7 +126,7 @@ public class JobTests {
 		for (int i = 0; i < kana.Length - 1; i++) {
 			Assert.Contains("progress is now", Output(() => Scenes.Hit(kana[i])));
 			Assert.Equal((score + 100 * (i + 1)).ToString(), skater.MyScore.guiText.text);
-			Assert.Equal(player.neonsCollectedText.ToString(), skater.MyNeons.guiText.text);
+			Assert.Equal(player.neonsCollected.ToString(), skater.MyNeons.guiText.text);
 			GameObject gamebar = (GameObject)typeof(player).GetField("gamebar_" + kana[i] + "_texture").GetValue(skater);
 			Assert.Equal("gamebar_" + kana[i] + "_light", gamebar.guiTexture.texture.name);
 			Assert.Equal(59.2f * (i + 1), skater.meterProg, 3);

@@ -41,7 +41,7 @@ public class player : MonoBehaviour
     public static int score = 0;
 
     [System.NonSerialized]
-    public static int neonsCollectedText = 0;
+    public static int neonsCollected = 0;
 
     public GameObject MyScore;
     public GameObject MyNeons;
@@ -239,8 +239,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_ko_texture.guiTexture.texture = gamebar_ko_light;
 
@@ -254,8 +254,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_n_texture.guiTexture.texture = gamebar_n_light;
 
@@ -268,8 +268,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_ni_texture.guiTexture.texture = gamebar_ni_light;
 
@@ -282,8 +282,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_chi_texture.guiTexture.texture = gamebar_chi_light;
 
@@ -296,8 +296,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_ha_texture.guiTexture.texture = gamebar_ha_light;
 
@@ -315,8 +315,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_wa_texture.guiTexture.texture = gamebar_wa_light;
 
@@ -330,8 +330,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_ta_texture.guiTexture.texture = gamebar_ta_light;
 
@@ -344,8 +344,8 @@ public class player : MonoBehaviour
                 score += 100;
                 MyScore.guiText.text = score.ToString();
 
-                neonsCollectedText++;
-                MyNeons.guiText.text = neonsCollectedText.ToString();
+                neonsCollected++;
+                MyNeons.guiText.text = neonsCollected.ToString();
 
                 gamebar_shi_texture.guiTexture.texture = gamebar_shi_light;
 
